@@ -152,7 +152,7 @@ namespace Vector.SecuritySource
             // LimeGreen, so no tooltip appears until a validation has failed.
             if (labelValue2Accept.ForeColor == Color.Red)
             {   //show a tooltip
-                acceptTooltip2.Show(Properties.Strings.AddParameterAESKeyRequirements, labelValue2Accept);
+                acceptTooltip2.Show(Properties.Strings.AddParameterAESKeyRequirements, labelValue2Accept, 0, labelValue2Accept.Height);
             }
         }
 
@@ -160,7 +160,7 @@ namespace Vector.SecuritySource
         {
             if (labelValue1Accept.ForeColor == Color.Red)
             {   //show a tooltip
-                acceptTooltip1.Show(Properties.Strings.VO_WrongType_DataID, labelValue1Accept);
+                acceptTooltip1.Show(Properties.Strings.VO_WrongType_DataID, labelValue1Accept, 0, labelValue1Accept.Height);
             }
         }
     }
