@@ -28,6 +28,7 @@ namespace Vector.SecuritySource
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddParameter_KeyPair));
             this.labelValue1Accept = new System.Windows.Forms.Label();
             this.labelValue2Accept = new System.Windows.Forms.Label();
@@ -35,8 +36,8 @@ namespace Vector.SecuritySource
             this.labelValueName1 = new System.Windows.Forms.Label();
             this.textBoxValue2 = new System.Windows.Forms.TextBox();
             this.textBoxValue1 = new System.Windows.Forms.TextBox();
-            this.acceptTooltip1 = new System.Windows.Forms.ToolTip();
-            this.acceptTooltip2 = new System.Windows.Forms.ToolTip();
+            this.acceptTooltip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.acceptTooltip2 = new System.Windows.Forms.ToolTip(this.components);
             this.SuspendLayout();
             // 
             // labelValue1Accept

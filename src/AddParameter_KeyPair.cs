@@ -114,9 +114,8 @@ namespace Vector.SecuritySource
             {
                 labelValue1Accept.Text = "✓";
                 labelValue1Accept.ForeColor = Color.LimeGreen;
-                // The event carries only this box's result. The other box's marker is not
-                // consulted.
-                RaiseActivateOKButtonEvent(true);
+                // OK is activated only if the other box's marker shows no failure, too.
+                RaiseActivateOKButtonEvent(labelValue2Accept.ForeColor != Color.Red);
             }
             else
             {
@@ -135,7 +134,7 @@ namespace Vector.SecuritySource
             {
                 labelValue2Accept.Text = "✓";
                 labelValue2Accept.ForeColor = Color.LimeGreen;
-                RaiseActivateOKButtonEvent(true);
+                RaiseActivateOKButtonEvent(labelValue1Accept.ForeColor != Color.Red);
             }
             else
             {

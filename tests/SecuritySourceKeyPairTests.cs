@@ -21,10 +21,12 @@ public class SecuritySourceKeyPairTests
         var boxes = ((Control)control).Controls;
 
         boxes["textBoxValue1"].Text = "x";
-        boxes["textBoxValue1"].Text = "258";
         boxes["textBoxValue2"].Text = "0x0123";
+        boxes["textBoxValue1"].Text = "258";
+        boxes["textBoxValue1"].Text = "x";
         boxes["textBoxValue2"].Text = "0x0123456789ABCDEF0123456789ABCDEF";
-        Assert.Equal(new[] { false, true, false, true }, activations);
+        boxes["textBoxValue1"].Text = "258";
+        Assert.Equal(new[] { false, false, false, false, false, true }, activations);
 
         var keyPair = control.CreateProfileParameter();
         Assert.Same(userType, keyPair.ParameterType);
